@@ -1,0 +1,70 @@
+using System.Collections.Specialized;
+using System.Web.UI;
+using ToDyalog = global::Dyalog.Bridge.ToDyalog;
+
+namespace DalvaTia
+{
+    public class TemperatureConverterCtl2 : System.Web.UI.Control, System.Web.UI.IPostBackEventHandler, System.Web.UI.IPostBackDataHandler
+    {
+        private static ToDyalog @__classref;
+        private int @__instref;
+        int __nb4e08a37812e71d5a920cacb() 
+        { 
+            return @__instref; 
+        }
+        private void __init__() 
+        { 
+        }
+        private static void __cinit__() 
+        { 
+        }
+        public bool LoadPostData(string postDataKey, NameValueCollection values)
+        {
+            return (bool) System.Convert.ChangeType(@__classref.Call("LoadPostData", "IPostBackDataHandler.LoadPostData", @__instref, new object[] { postDataKey, values }, typeof(bool)), typeof(bool));
+        }
+        public void OnPreRender()
+        {
+            @__classref.Call("OnPreRender", null, @__instref, null, null);
+        }
+        public void RaisePostBackEvent(string eventArg)
+        {
+            @__classref.Call("RaisePostBackEvent", "IPostBackEventHandler.RaisePostBackEvent", @__instref, eventArg, null);
+        }
+        public void RaisePostDataChangedEvent()
+        {
+            @__classref.Call("RaisePostDataChangedEvent", "IPostBackDataHandler.RaisePostDataChangedEvent", @__instref, null, null);
+        }
+        protected override void Render(HtmlTextWriter output)
+        {
+            @__classref.Call("Render", null, @__instref, output, null);
+        }
+        public virtual void __na36643f550c126d906f87486(HtmlTextWriter r) { base.Render(r); }
+        public double CentigradeValue
+        {
+            get 
+            { 
+                return (double) System.Convert.ChangeType(@__classref.Call("get_CentigradeValue", "CentigradeValue", @__instref, null, typeof(double)), typeof(double)); 
+            }
+            set 
+            { 
+                @__classref.Call("set_CentigradeValue", "CentigradeValue", @__instref, value, null); 
+            }
+        }
+        public double FahrenheitValue
+        {
+            get 
+            { 
+                return (double) System.Convert.ChangeType(@__classref.Call("get_FahrenheitValue", "FahrenheitValue", @__instref, null, typeof(double)), typeof(double)); 
+            }
+            set 
+            { 
+                @__classref.Call("set_FahrenheitValue", "FahrenheitValue", @__instref, value, null); 
+            }
+        }
+        static TemperatureConverterCtl2()
+        {
+            @__classref = new ToDyalog(System.Reflection.Assembly.GetExecutingAssembly(), "DalvaTia.TemperatureConverterCtl2", 1, typeof(DalvaTia.TemperatureConverterCtl2), null, null);
+            __cinit__();
+        }
+    }
+}
