@@ -2,7 +2,7 @@
  * Forwards each public method by name to an interpreter session through one shared bridge, passing
  * this object's instance id and any argument, and casts the returned value to an int array.
  */
-using Dyalog;
+using ToDyalog = global::Dyalog.Bridge.ToDyalog;
 
 namespace APLClasses
 {

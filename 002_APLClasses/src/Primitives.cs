@@ -1,4 +1,5 @@
 using System;
+using ToDyalog = global::Dyalog.Bridge.ToDyalog;
 
 namespace APLClasses {
 	public class Primitives {

@@ -4,6 +4,7 @@
  */
 namespace APLClasses {
     using System;
+    using ToDyalog = global::Dyalog.Bridge.ToDyalog;
     
     public class Primitives {
         

@@ -2,7 +2,7 @@
  * Routes IndexGen calls to an APL function through one static bridge shared by all instances,
  * which the static constructor builds before first use.
  */
-using Bridge;
+using ToDyalog = global::Dyalog.Bridge.ToDyalog;
 using System.Runtime.CompilerServices;
 namespace APLClasses
 {

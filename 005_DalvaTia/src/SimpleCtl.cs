@@ -14,6 +14,7 @@ namespace DalvaTia
         }
         private void __init__() 
         { 
+            @__instref = (int)@__classref.Call("__init__", null, 0, this, typeof(int));
         }
         private static void __cinit__() 
         { 
@@ -23,6 +24,10 @@ namespace DalvaTia
             @__classref.Call("Render", null, @__instref, output, null);
         }
         public virtual void __na36643f550c126d906f87486(HtmlTextWriter r) { base.Render(r); }
+        public SimpleCtl()
+        {
+            __init__();
+        }
         static SimpleCtl()
         {
             @__classref = new ToDyalog(System.Reflection.Assembly.GetExecutingAssembly(), "DalvaTia.SimpleCtl", 1, typeof(DalvaTia.SimpleCtl), null, null);

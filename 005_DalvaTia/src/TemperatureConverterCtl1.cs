@@ -13,6 +13,7 @@ namespace DalvaTia
         }
         private void __init__() 
         { 
+            @__instref = (int)@__classref.Call("__init__", null, 0, this, typeof(int));
         }
         private static void __cinit__() 
         { 
@@ -55,6 +56,10 @@ namespace DalvaTia
             { 
                 @__classref.Call("set_FahrenheitValue", "FahrenheitValue", @__instref, value, null); 
             }
+        }
+        public TemperatureConverterCtl1()
+        {
+            __init__();
         }
         static TemperatureConverterCtl1()
         {

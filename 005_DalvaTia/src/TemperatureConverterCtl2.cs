@@ -14,6 +14,7 @@ namespace DalvaTia
         }
         private void __init__() 
         { 
+            @__instref = (int)@__classref.Call("__init__", null, 0, this, typeof(int));
         }
         private static void __cinit__() 
         { 
@@ -60,6 +61,11 @@ namespace DalvaTia
             { 
                 @__classref.Call("set_FahrenheitValue", "FahrenheitValue", @__instref, value, null); 
             }
+        }
+        public TemperatureConverterCtl2()
+        {
+            __init__();
+            PreRender += delegate { OnPreRender(); };
         }
         static TemperatureConverterCtl2()
         {

@@ -15,6 +15,7 @@ namespace DalvaTia
         }
         private void __init__() 
         { 
+            @__instref = (int)@__classref.Call("__init__", null, 0, this, typeof(int));
         }
         private static void __cinit__() 
         { 
@@ -78,6 +79,11 @@ namespace DalvaTia
                 return;
             
             this.@__Export(r, s);
+        }
+        public TemperatureConverterCtl3()
+        {
+            __init__();
+            PreRender += delegate { OnPreRender(); };
         }
         static TemperatureConverterCtl3()
         {
