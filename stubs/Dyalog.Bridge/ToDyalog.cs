@@ -50,11 +50,11 @@ namespace Dyalog.Bridge
                     return new[] { IO, ML };
                 case "IndexGen":
                 case "IndexGen1":
-                    return Indices(new[] { (int)args }, 0);
+                    return Indices(new[] { (int)args }, true);
                 case "IndexGen2":
-                    return Indices(new[] { (int)a[0], (int)a[1] }, -1);
+                    return Indices(new[] { (int)a[0], (int)a[1] }, false);
                 case "IndexGen3":
-                    return Indices((int[])args, -1);
+                    return Indices((int[])args, false);
                 case "__init__":
                     lock (Instances)
                     {
@@ -103,10 +103,10 @@ namespace Dyalog.Bridge
                             changed += f;
                         }
                     }
-                    State(c)["Changed"] = changed;
+                    c.Page.Items[c] = changed;
                     return changed != "";
                 case "RaisePostDataChangedEvent":
-                    Convert(c, ((string)State(c)["Changed"]).StartsWith("C") ? "C2F" : "F2C");
+                    Convert(c, ((string)c.Page.Items[c]).StartsWith("C") ? "C2F" : "F2C");
                     return null;
                 case "RaisePostBackEvent":
                     if ((string)args != "Export")
@@ -124,19 +124,19 @@ namespace Dyalog.Bridge
         }
 
         // The array of the given shape whose items are the index vectors of their cells; with
-        // scalarItems set to 0 on a vector, the items are the indices themselves.
-        private static Array Indices(int[] shape, int scalarItems)
+        // scalarItems on a vector, the items are the indices themselves.
+        private static Array Indices(int[] shape, bool scalarItems)
         {
             foreach (int n in shape)
                 if (n < 0) throw new ArgumentException("DOMAIN ERROR: negative length");
-            Array result = Array.CreateInstance(scalarItems == 0 ? typeof(int) : typeof(int[]), shape);
+            Array result = Array.CreateInstance(scalarItems ? typeof(int) : typeof(int[]), shape);
             int[] index = new int[shape.Length];
             for (int k = 0; k < result.Length; k++)
             {
                 for (int d = shape.Length - 1, rest = k; d >= 0; rest /= shape[d], d--)
                     index[d] = rest % shape[d];
                 int[] item = Array.ConvertAll(index, i => i + IO);
-                result.SetValue(scalarItems == 0 ? (object)item[0] : item, index);
+                result.SetValue(scalarItems ? (object)item[0] : item, index);
             }
             return result;
         }
@@ -180,16 +180,21 @@ namespace Dyalog.Bridge
             Set(c, to, from == "C" ? value * 9 / 5 + 32 : (value - 32) * 5 / 9);
         }
 
-        // Ctl1 keeps the values in its boxes, the others in their view state.
+        // Ctl1, the naming container, keeps the values in its boxes; the others in their view state.
+        private static TextBox Box(Control c, string f)
+        {
+            return c is INamingContainer ? (TextBox)c.FindControl(f) : null;
+        }
+
         private static double Get(Control c, string f)
         {
-            TextBox box = c.FindControl(f) as TextBox;
+            TextBox box = Box(c, f);
             return box != null ? Number(box.Text) : State(c)[f] is double ? (double)State(c)[f] : f == "F" ? 32 : 0;
         }
 
         private static void Set(Control c, string f, double value)
         {
-            TextBox box = c.FindControl(f) as TextBox;
+            TextBox box = Box(c, f);
             if (box != null) box.Text = Format(value);
             else State(c)[f] = value;
         }
