@@ -109,6 +109,19 @@ public class ControlTests
     }
 
     [Fact]
+    public void Ctl3ExportReachesEachHandlerStillSubscribed()
+    {
+        var ctl = new DalvaTia.TemperatureConverterCtl3();
+        int first = 0, second = 0;
+        DalvaTia.TemperatureConverterCtl3.ExportDelegate one = (s, e) => first++, two = (s, e) => second++;
+        ctl.Export += one;
+        ctl.Export += two;
+        ctl.Export -= two;
+        ctl.RaiseExport(ctl, new DalvaTia.TemperatureConverterCtl3.ExportEventArgs(0, 32));
+        Assert.Equal((1, 0), (first, second));
+    }
+
+    [Fact]
     public void FieldWithNoNumberReadsAsZero()
     {
         string page = Post("Ctl1$C", "abc", "Ctl1$F", "32", "Ctl1$C2F", "C2F", "Ctl3$C", "", "Ctl3$F", "x", "__EVENTTARGET", "Ctl3", "__EVENTARGUMENT", "F2C");

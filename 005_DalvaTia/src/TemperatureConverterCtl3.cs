@@ -65,12 +65,12 @@ namespace DalvaTia
         }
         public event TemperatureConverterCtl3.ExportDelegate Export {
             remove {
-                this.@__Export = null;
+                this.@__Export -= value;
             }
             
             add {
                 Export -= value;
-                this.@__Export = value;
+                this.@__Export += value;
             }
         }
 
