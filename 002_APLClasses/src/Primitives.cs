@@ -5,31 +5,31 @@ namespace APLClasses {
 	public class Primitives {
 		private static ToDyalog bridge;
 
-		private int b;
+		private int instanceId;
 		private int __nb4e08a37812e71d5a920cacb() {
-			return b;
+			return instanceId;
 		}
 
-		private void c() {
+		private void InitializeInstance() {
 		}
 
 		private static void Initialize() {
 		}
 
 		public int[] GetIOML() {
-			return (int[])bridge.Call("GetIOML", null, b, null, typeof(int[]));
+			return (int[])bridge.Call("GetIOML", null, instanceId, null, typeof(int[]));
 		}
 
 		public int[] IndexGen(int N) {
-			return (int[])bridge.Call("IndexGen1", null, b, N, typeof(int[]));
+			return (int[])bridge.Call("IndexGen1", null, instanceId, N, typeof(int[]));
 		}
 
 		public int[,][] IndexGen(int N1, int N2) {
-			return (int[,][])bridge.Call("IndexGen2", null, b, new object[] { N1, N2 }, typeof(int[,][]));
+			return (int[,][])bridge.Call("IndexGen2", null, instanceId, new object[] { N1, N2 }, typeof(int[,][]));
 		}
 
 		public Array IndexGen(int[] N) {
-			return (Array)bridge.Call("IndexGen3", null, b, N, typeof(Array));
+			return (Array)bridge.Call("IndexGen3", null, instanceId, N, typeof(Array));
 		}
 
 		static Primitives() {
