@@ -8,7 +8,7 @@ namespace APLClasses {
     
     public class Primitives {
         
-        private static ToDyalog __instance;
+        private static ToDyalog __bridge;
         
         private Int32 _aplns;
         
@@ -16,7 +16,7 @@ namespace APLClasses {
             return _aplns;
         }
         
-        private void __c() {
+        private void __init() {
         }
         
         private static void __staticinit() {
@@ -25,7 +25,7 @@ namespace APLClasses {
         static Primitives() {
             // The static constructor runs before any member is used, so every instance shares this
             // one bridge.
-            @__instance = new ToDyalog(typeof(Primitives).Assembly, "APLClasses.Primitives", 1, typeof(Primitives), null, null);
+            @__bridge = new ToDyalog(typeof(Primitives).Assembly, "APLClasses.Primitives", 1, typeof(Primitives), null, null);
             __staticinit();
         }
         
@@ -36,7 +36,7 @@ namespace APLClasses {
         public Int32[] IndexGen(Int32 N) {
             // The explicit cast throws InvalidCastException if a non-null result is not an Int32
             // array.
-            return ((Int32[])(__instance.Call("IndexGen", null, _aplns, N, typeof(Int32[]))));
+            return (Int32[])__bridge.Call("IndexGen", null, _aplns, N, typeof(Int32[]));
         }
     }
 }
