@@ -23,7 +23,7 @@ namespace DalvaTia
         {
             @__classref.Call("Render", null, @__instref, output, null);
         }
-        public virtual void __na36643f550c126d906f87486(HtmlTextWriter r) { base.Render(r); }
+        public virtual void __na36643f550c126d906f87486(HtmlTextWriter output) { base.Render(output); }
         public SimpleCtl()
         {
             __init__();

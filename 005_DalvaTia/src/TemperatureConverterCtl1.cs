@@ -18,18 +18,18 @@ namespace DalvaTia
         private static void __cinit__() 
         { 
         }
-        public void C2FConvertBtn_Click(object args, System.EventArgs r)
+        public void C2FConvertBtn_Click(object sender, System.EventArgs e)
         {
-            @__classref.Call("C2FConvertBtn_Click", null, @__instref, new object[] { args, r }, null);
+            @__classref.Call("C2FConvertBtn_Click", null, @__instref, new object[] { sender, e }, null);
         }
         protected override void CreateChildControls()
         {
             @__classref.Call("CreateChildControls", null, @__instref, null, null);
         }
         public virtual void __nac7420a4893900c70014b52e() { base.CreateChildControls(); }
-        public void F2CConvertBtn_Click(object args, System.EventArgs r)
+        public void F2CConvertBtn_Click(object sender, System.EventArgs e)
         {
-            @__classref.Call("F2CConvertBtn_Click", null, @__instref, new object[] { args, r }, null);
+            @__classref.Call("F2CConvertBtn_Click", null, @__instref, new object[] { sender, e }, null);
         }
         public void Init()
         {

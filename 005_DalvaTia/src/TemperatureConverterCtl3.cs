@@ -40,7 +40,7 @@ namespace DalvaTia
         {
             @__classref.Call("Render", null, @__instref, output, null);
         }
-        public virtual void __na36643f550c126d906f87486(HtmlTextWriter r) { base.Render(r); }
+        public virtual void __na36643f550c126d906f87486(HtmlTextWriter output) { base.Render(output); }
         public double CentigradeValue
         {
             get 
@@ -74,11 +74,11 @@ namespace DalvaTia
             }
         }
 
-        public void RaiseExport(object r, TemperatureConverterCtl3.ExportEventArgs s) {
+        public void RaiseExport(object sender, TemperatureConverterCtl3.ExportEventArgs e) {
             if (this.@__Export == null)
                 return;
             
-            this.@__Export(r, s);
+            this.@__Export(sender, e);
         }
         public TemperatureConverterCtl3()
         {
