@@ -3,7 +3,6 @@
  * which the static constructor builds before first use.
  */
 using ToDyalog = global::Dyalog.Bridge.ToDyalog;
-using System.Runtime.CompilerServices;
 namespace APLClasses
 {
     public class Primitives

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Web.UI;
 using ToDyalog = global::Dyalog.Bridge.ToDyalog;
 
